@@ -45,7 +45,6 @@ namespace AQuarantineAdventure
             else
             {
                 getConsecuencesPetition();
-                initTexts();
             }
         }
 
@@ -63,6 +62,7 @@ namespace AQuarantineAdventure
                     cons = myModel.convertDataToConsequence(uResult.Data);
                     myModel.setConsequence(cons);
                     checkGameOver(cons);
+                    initTexts();
 
                 }
 

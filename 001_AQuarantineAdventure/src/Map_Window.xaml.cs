@@ -176,7 +176,6 @@ namespace AQuarantineAdventure
         {
 
             locs = myModel.getLocs();
-                        ew = new Event_Window();
             foreach (Locs item in locs)
             {
 

@@ -25,9 +25,8 @@ namespace AQuarantineAdventure
         }
 
         /// <summary>
-        /// This runs when the user label loads. initMaxScore assigns score synchronously before its
-        /// first await, so score is not null below. The label still shows the new Max_score before
-        /// the request completes, and the later result goes only to the field and the model.
+        /// This runs when the user label loads. initMaxScore shows the best score once the server
+        /// has answered.
         /// </summary>
         public void initUserInfo(object sender, RoutedEventArgs e)
         {
@@ -37,7 +36,6 @@ namespace AQuarantineAdventure
                 initMaxScore(currentUser);
                 lb_currentUserId.Content = "Bienvenid@  " + currentUser.IdUser + "!";
                 lb_currentCoin.Content = "Monedas: " + currentUser.Coins.ToString();
-                lb_currentHappy.Content = "Record Felicidad: " + score.Max_happiness.ToString();
             }
             catch(NullReferenceException nre)
             {
@@ -89,6 +87,7 @@ namespace AQuarantineAdventure
                     score = myModel.convertDataToMaxScore(uResult.Data);
                     myModel.setMaxScore(score);
                 }
+                lb_currentHappy.Content = "Record Felicidad: " + score.Max_happiness.ToString();
             }
             catch (System.Net.WebException ex)
             {
