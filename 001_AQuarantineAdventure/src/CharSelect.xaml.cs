@@ -39,10 +39,12 @@ namespace AQuarantineAdventure
             catch (System.Net.WebException ex)
             {
                 System.Console.WriteLine("error " + ex.Message);
+                MessageBox.Show("Error ! Error con la conexión.", "Error!", MessageBoxButton.OK, MessageBoxImage.Error);
             }
             catch (Newtonsoft.Json.JsonReaderException jre)
             {
                 System.Console.WriteLine("error " + jre.Message);
+                MessageBox.Show("Error ! Algo sucedió durante el proceso.", "Error!", MessageBoxButton.OK, MessageBoxImage.Error);
             }
 
         }

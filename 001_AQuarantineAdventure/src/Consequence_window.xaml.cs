@@ -148,10 +148,12 @@ namespace AQuarantineAdventure
             catch (System.Net.WebException ex)
             {
                 System.Console.WriteLine("error " + ex.Message);
+                MessageBox.Show("Error ! Error con la conexión.", "Error!", MessageBoxButton.OK, MessageBoxImage.Error);
             }
             catch (Newtonsoft.Json.JsonReaderException jre)
             {
                 System.Console.WriteLine("error " + jre.Message);
+                MessageBox.Show("Error ! Algo sucedió durante el proceso.", "Error!", MessageBoxButton.OK, MessageBoxImage.Error);
             }
         }
         private async void actualizeMaxScore()
@@ -170,7 +172,7 @@ namespace AQuarantineAdventure
                 ResponseResult result = await myModel.deserializeResultScore(URL_actualizescore, maxscore);
                 if (result.ResultCode == 1) // Actualizada
                 {
-                    MessageBox.Show("Se ha actualizado la puntuacion maxima!", "Record", MessageBoxButton.OK, MessageBoxImage.Error);
+                    MessageBox.Show("Se ha actualizado la puntuacion maxima!", "Record", MessageBoxButton.OK, MessageBoxImage.Information);
                 }
                 else if (result.ResultCode == 2) // Nuevo Record
                 {

@@ -233,7 +233,8 @@ namespace AQuarantineAdventure
 
         /// <summary>
         /// Only ResultCode 1 replaces the model's locations; any other code leaves them unchanged.
-        /// Connection and JSON errors are only written to the console.
+        /// Connection and JSON errors are shown and hide the start button, so no game starts
+        /// without its stops.
         /// </summary>
         private async void getPetitionLocs()
         {
@@ -251,16 +252,21 @@ namespace AQuarantineAdventure
             {
                 //error de conexión
                 Console.WriteLine("error " + ex.Message);
+                MessageBox.Show("Error ! Error con la conexión.", "Error!", MessageBoxButton.OK, MessageBoxImage.Error);
+                btn_start.Visibility = Visibility.Hidden;
             }
             catch (Newtonsoft.Json.JsonReaderException jre)
             { //Error puramente de logica
                 Console.WriteLine("error " + jre.Message);
+                MessageBox.Show("Error ! Algo sucedió durante el proceso.", "Error!", MessageBoxButton.OK, MessageBoxImage.Error);
+                btn_start.Visibility = Visibility.Hidden;
             }
         }
 
         /// <summary>
-        /// ResultCode 0 closes the map, -1 (name too long) hides it and opens a new Start_Window,
-        /// and 1 stores the new game in the model. Any other code changes nothing.
+        /// ResultCode 0 closes the map, -1 (name too long) or a connection or JSON error hides it
+        /// and opens a new Start_Window, and 1 stores the new game in the model. Any other code
+        /// changes nothing.
         /// </summary>
         private async void generateNewGame(string locCode)
         {
@@ -295,10 +301,18 @@ namespace AQuarantineAdventure
             {
                 //error de conexión
                 Console.WriteLine("error " + ex.Message);
+                MessageBox.Show("Error ! Error con la conexión.", "Error!", MessageBoxButton.OK, MessageBoxImage.Error);
+                this.Hide();
+                Start_Window sw = new Start_Window();
+                sw.Show();
             }
             catch (Newtonsoft.Json.JsonReaderException jre)
             { //Error puramente de logica
                 Console.WriteLine("error " + jre.Message);
+                MessageBox.Show("Error ! Algo sucedió durante el proceso.", "Error!", MessageBoxButton.OK, MessageBoxImage.Error);
+                this.Hide();
+                Start_Window sw = new Start_Window();
+                sw.Show();
             }
         }
 

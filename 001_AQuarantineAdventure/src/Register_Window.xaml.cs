@@ -91,10 +91,12 @@ namespace AQuarantineAdventure
                 {
                     //error de conexión
                     Console.WriteLine("error " + ex.Message);
+                    MessageBox.Show("Error ! Error con la conexión.", "Error!", MessageBoxButton.OK, MessageBoxImage.Error);
                 }
                 catch (Newtonsoft.Json.JsonReaderException jre)
                 { //Error puramente de logica
                     Console.WriteLine("error " + jre.Message);
+                    MessageBox.Show("Error ! Algo sucedió durante el proceso.", "Error!", MessageBoxButton.OK, MessageBoxImage.Error);
                 }
             }
         }

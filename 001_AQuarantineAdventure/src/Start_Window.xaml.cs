@@ -33,9 +33,9 @@ namespace AQuarantineAdventure
             try
             {
                 currentUser = myModel.getCurrentUser();
-                initMaxScore(currentUser);
                 lb_currentUserId.Content = "Bienvenid@  " + currentUser.IdUser + "!";
                 lb_currentCoin.Content = "Monedas: " + currentUser.Coins.ToString();
+                initMaxScore(currentUser);
             }
             catch(NullReferenceException nre)
             {
@@ -60,9 +60,10 @@ namespace AQuarantineAdventure
             //Volvemos a mainWindow
             mw = new MainWindow();
 
-            // Close raises Window_Closing, so the logout confirmation appears here too.
+            // Close raises Window_Closing, so the logout confirmation appears here too. Yes puts a
+            // new MainWindow in mw and shows it; No cancels the close and this window stays open.
             this.Close();
-            mw.Show();
+            if (!this.IsVisible) mw.Show();
 
         }
 
@@ -159,10 +160,12 @@ namespace AQuarantineAdventure
                     {
                         //error de conexión
                         Console.WriteLine("error " + ex.Message);
+                        MessageBox.Show("Error ! Error con la conexión.", "Error!", MessageBoxButton.OK, MessageBoxImage.Error);
                     }
                     catch (Newtonsoft.Json.JsonReaderException jre)
                     { //Error puramente de logica
                         Console.WriteLine("error " + jre.Message);
+                        MessageBox.Show("Error ! Algo sucedió durante el proceso.", "Error!", MessageBoxButton.OK, MessageBoxImage.Error);
                     }
                 }
                 else if (MBresult == MessageBoxResult.No)

@@ -40,8 +40,11 @@ namespace Models.persistence
             WebRequest oRequest = WebRequest.Create(url);
             WebResponse oResponse = oRequest.GetResponse();
 
-            StreamReader sr = new StreamReader(oResponse.GetResponseStream());
-            return await sr.ReadToEndAsync();
+            // Disposing the reader closes the response stream, which frees the connection.
+            using (StreamReader sr = new StreamReader(oResponse.GetResponseStream()))
+            {
+                return await sr.ReadToEndAsync();
+            }
             
         }
 
