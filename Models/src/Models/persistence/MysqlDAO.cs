@@ -13,7 +13,7 @@ namespace Models.persistence
     /// </summary>
     public class MysqlDAO
     {
-        private static MysqlDAO instanceUser;
+        private static MysqlDAO instanceDAO;
 
         /// <summary>
         /// Creates the instance lazily on the first call, and every later call returns that same
@@ -22,12 +22,12 @@ namespace Models.persistence
         public static MysqlDAO getInstance()
         {
 
-            if(instanceUser == null)
+            if(instanceDAO == null)
             {
-                instanceUser = new MysqlDAO();
+                instanceDAO = new MysqlDAO();
 
             }
-            return instanceUser;
+            return instanceDAO;
         }
 
         /// <summary>
