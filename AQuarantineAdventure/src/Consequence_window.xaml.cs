@@ -50,8 +50,7 @@ namespace AQuarantineAdventure
 
         private async void getConsecuencesPetition()
         {
-            Answer_option ans = new Answer_option();
-            ans = myModel.getAnswer();
+            Answer_option ans = myModel.getAnswer();
             try
             {
                 string URL_consequence = Properties.Settings.Default.URL_consequence + ans.Consequence_code;

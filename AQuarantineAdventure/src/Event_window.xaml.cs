@@ -32,8 +32,7 @@ namespace AQuarantineAdventure
             /*
              * rellenamos los eventos dependiendo de la localizacion
             */
-            Locs loc = new Locs();
-            loc = myModel.getCurrentLoc();
+            Locs loc = myModel.getCurrentLoc();
             ev = new Event();
             switch (loc.IdLoc)
             {

@@ -102,7 +102,7 @@ namespace AQuarantineAdventure
 
         private void Window_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            MessageBoxResult mbx = MessageBox.Show("Seguro que quieres cerrar el juego?", "Salir", MessageBoxButton.YesNo, MessageBoxImage.Information); ;
+            MessageBoxResult mbx = MessageBox.Show("Seguro que quieres cerrar el juego?", "Salir", MessageBoxButton.YesNo, MessageBoxImage.Information);
             if (mbx == MessageBoxResult.Yes)
             {
                 Environment.Exit(0);

@@ -42,7 +42,6 @@ namespace AQuarantineAdventure
         private void btn_start_Click(object sender, RoutedEventArgs e)
         {
             //Inicializamos la partida
-            rolc = new Rolechar();
             rolc = myModel.getRolechar();
             // Character ids 1, 2 and 3 each show one avatar; any other id leaves all three hidden.
             if( rolc.IdChar == 1 )
@@ -95,7 +94,6 @@ namespace AQuarantineAdventure
                 // stays.
                 if (item.NameLoc == "store")
                 {
-                    string locCode = item.IdLoc;
                     myModel.setCurrentLoc(item);
                 
                 }
@@ -117,7 +115,6 @@ namespace AQuarantineAdventure
 
                 if (item.NameLoc == "park")
                 {
-                    string locCode = item.IdLoc;
                     myModel.setCurrentLoc(item);
                  
                 }
@@ -138,7 +135,6 @@ namespace AQuarantineAdventure
 
                 if (item.NameLoc == "bridge")
                 {
-                    string locCode = item.IdLoc;
                     myModel.setCurrentLoc(item);
 
                 }
@@ -159,7 +155,6 @@ namespace AQuarantineAdventure
 
                 if (item.NameLoc == "forest")
                 {
-                    string locCode = item.IdLoc;
                     myModel.setCurrentLoc(item);
                     
                 }
@@ -181,7 +176,6 @@ namespace AQuarantineAdventure
 
                 if (item.NameLoc == "square")
                 {
-                    string locCode = item.IdLoc;
                     myModel.setCurrentLoc(item);
 
                 }
@@ -203,7 +197,6 @@ namespace AQuarantineAdventure
 
                 if (item.NameLoc == "end")
                 {
-                    string locCode = item.IdLoc;
                     myModel.setCurrentLoc(item);
                 }
             }
@@ -323,8 +316,7 @@ namespace AQuarantineAdventure
         private void initTitle()
         {
 
-            Game gtemp = new Game();
-            gtemp = myModel.getGame();
+            Game gtemp = myModel.getGame();
             this.Title = "A Quarantine Adventure: " + gtemp.Gname;
         }
     }
