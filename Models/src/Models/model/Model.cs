@@ -90,7 +90,7 @@ namespace Models.model
             }
             catch (System.IO.IOException ex)
             {
-                Console.WriteLine(ex.Message.ToString());
+                Console.WriteLine(ex.Message);
             }
             return currentUser;
         }
@@ -116,7 +116,7 @@ namespace Models.model
             }
             catch (System.IO.IOException ex)
             {
-                Console.WriteLine(ex.Message.ToString());
+                Console.WriteLine(ex.Message);
             }
             return maxScore;
         }
@@ -129,7 +129,7 @@ namespace Models.model
             rolechar = JsonConvert.DeserializeObject<Rolechar>(data.ToString());
             }catch(System.IO.IOException ex)
             {
-                Console.WriteLine(ex.Message.ToString());
+                Console.WriteLine(ex.Message);
             }
             return rolechar;
         }
@@ -143,7 +143,7 @@ namespace Models.model
             }
             catch (System.IO.IOException ex)
             {
-                Console.WriteLine(ex.Message.ToString());
+                Console.WriteLine(ex.Message);
             }
 
             return locs;
@@ -168,7 +168,7 @@ namespace Models.model
             }
             catch (System.IO.IOException ex)
             {
-                Console.WriteLine(ex.Message.ToString());
+                Console.WriteLine(ex.Message);
             }
             return evento;
         }
@@ -183,7 +183,7 @@ namespace Models.model
             }
             catch (System.IO.IOException ex)
             {
-                Console.WriteLine(ex.Message.ToString());
+                Console.WriteLine(ex.Message);
             }
 
             return answers;
@@ -201,7 +201,7 @@ namespace Models.model
             }
             catch (System.IO.IOException ex)
             {
-                Console.WriteLine(ex.Message.ToString());
+                Console.WriteLine(ex.Message);
             }
             return conseq;
         }
